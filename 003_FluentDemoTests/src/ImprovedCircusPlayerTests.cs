@@ -1,0 +1,38 @@
+using FluentAssertions;
+using Fluent.Demo.ImprovedCircus;
+using NUnit.Framework;
+using System.Collections.Generic;
+
+namespace Fluent.Demo.Tests
+{
+    /// <summary>
+    /// ImprovedCircusPlayerTests
+    /// </summary>
+    [TestFixture]
+    public class ImprovedCircusPlayerTests
+    {
+        /// <summary>
+        /// Circus performance should with sequence.
+        /// </summary>
+        [Test]
+        public void Circus_performance_should_with_sequence()
+        {
+            // Declared as the Performer type, so the chain only uses members reachable through
+            // Performer.
+            Performer circusPerformer = new CircusPerformer();
+
+            // The chain starts with StartShow, following the order this test is named for.
+            circusPerformer
+                .StartShow()
+                .MonkeysPlay()
+                .ElephantsPlay()
+                .TogetherPlay()
+                .EndShow();
+            // The played acts are read through CircusPlayer rather than from the performer itself.
+            IList<string> names = circusPerformer.CircusPlayer.PlayedItem;
+
+            // Assert.
+            names.Count.Should().Be(3);
+        }
+    }
+}
