@@ -79,6 +79,23 @@ namespace Fluent.Demo.Tests
             result.Any(x => x.ModelType == typeof(Customer) && x.Name == "Name").Should().Be(true);
             result.Any(x => x.ModelType == typeof(Manager) && x.Name == "Email").Should().Be(true);
         }
+
+        /// <summary>
+        /// A value-type property and a field, both read as object, give their names and values.
+        /// </summary>
+        [Test]
+        public void Should_read_boxed_property_and_field_as_object()
+        {
+            var model = new Person { Age = 42, Note = "note" };
+
+            var age = Path.For(model).Property<object>(x => x.Age);
+            var note = Path.For(model).Property<object>(x => x.Note);
+
+            age.Name.Should().Be("Age");
+            age.Value.Should().Be(42);
+            note.Name.Should().Be("Note");
+            note.Value.Should().Be("note");
+        }
     }
 
     /// <summary>
@@ -127,5 +144,21 @@ namespace Fluent.Demo.Tests
         /// Email
         /// </summary>
         public string Email { get; set; }
+    }
+
+    /// <summary>
+    /// Person
+    /// </summary>
+    public class Person
+    {
+        /// <summary>
+        /// Age
+        /// </summary>
+        public int Age { get; set; }
+
+        /// <summary>
+        /// Note, a public field
+        /// </summary>
+        public string Note;
     }
 }

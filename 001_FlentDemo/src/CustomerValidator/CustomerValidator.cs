@@ -31,9 +31,11 @@ namespace Flent.Demo.CustomerValidator
 		public static TProperty PropertyValue<TModel, TProperty>(
 			this Expression<Func<TModel, TProperty>> @this, TModel model)
 		{
-			// Unlike PropertyName, no Convert unwrap is done here, so a boxed member leaves
-			// expression null and throws on the next line.
-			var expression = @this.Body as MemberExpression;
+			Expression body = @this.Body;
+			// As in PropertyName, a boxed value-type member is unwrapped from its Convert node.
+			if (body.NodeType == ExpressionType.Convert)
+				body = ((UnaryExpression)body).Operand;
+			var expression = body as MemberExpression;
 			if (expression.Member as FieldInfo != null)
 			{
 				var property = expression.Member as FieldInfo;

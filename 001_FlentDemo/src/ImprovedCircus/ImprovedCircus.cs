@@ -25,15 +25,12 @@ namespace Flent.Demo.ImprovedCircus
 	{
 		public override sealed IList<string> PlayedItem { get; protected set; }
 
-		/// <summary>
-		/// Act methods on this class record to PlayedItem, but chaining through the returned player
-		/// records nothing.
-		/// </summary>
-		private readonly ICircusPlayer _circusPlayer = new CircusPlayer();
+		private readonly ICircusPlayer _circusPlayer;
 
 		public CircusPerfomer()
 		{
 			PlayedItem = new List<string>();
+			_circusPlayer = new CircusPlayer(this);
 		}
 
 		public override ICircusPlayer StartShow() => _circusPlayer;
@@ -63,24 +60,30 @@ namespace Flent.Demo.ImprovedCircus
 	}
 
 	/// <summary>
-	/// Each act returns this without recording, so a chain started by StartShow leaves PlayedItem
-	/// empty.
+	/// Each act records through the performer's act of the same name, which hands this player back.
 	/// </summary>
 	public class CircusPlayer : ICircusPlayer
 	{
+		private readonly CircusPerfomer _performer;
+
+		public CircusPlayer(CircusPerfomer performer)
+		{
+			_performer = performer;
+		}
+
 		public ICircusPlayer MonkeysPlay()
 		{
-			return this;
+			return _performer.MonkeysPlay();
 		}
 
 		public ICircusPlayer ElephantsPlay()
 		{
-			return this;
+			return _performer.ElephantsPlay();
 		}
 
 		public ICircusPlayer TogetherPlay()
 		{
-			return this;
+			return _performer.TogetherPlay();
 		}
 	}
 }

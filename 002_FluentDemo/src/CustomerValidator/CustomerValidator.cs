@@ -32,9 +32,13 @@ namespace Fluent.Demo.CustomerValidator
 
         public static TProperty PropertyValue<TModel, TProperty>(this Expression<Func<TModel, TProperty>> @this, TModel model)
         {
-            // Unlike PropertyName, a Convert wrapper is not unwrapped here, and the body must be a
-            // member access.
-            MemberExpression expression = (@this as LambdaExpression).Body as MemberExpression;
+            // As in PropertyName, a Convert wrapper is unwrapped; the body must then be a member
+            // access.
+            var body = (@this as LambdaExpression).Body;
+            if (body.NodeType == ExpressionType.Convert)
+                body = (body as UnaryExpression).Operand;
+
+            MemberExpression expression = body as MemberExpression;
             FieldInfo field = expression.Member as FieldInfo;
 
             if (field != null)
