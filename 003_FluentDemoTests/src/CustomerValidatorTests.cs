@@ -96,6 +96,20 @@ namespace Fluent.Demo.Tests
             note.Name.Should().Be("Note");
             note.Value.Should().Be("note");
         }
+
+        /// <summary>
+        /// Without OnCondition, Validate checks nothing and Result stays empty.
+        /// </summary>
+        [Test]
+        public void Should_not_validate_without_condition()
+        {
+            var validator = new Validator<string>()
+                .MapPath(Path.For<Student>(_student).Property(x => x.Email));
+
+            validator.Validate();
+
+            validator.Result().Should().BeEmpty();
+        }
     }
 
     /// <summary>

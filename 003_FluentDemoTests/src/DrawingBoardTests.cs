@@ -39,5 +39,25 @@ namespace Fluent.Demo.Tests
 
             canvas.History.Count.Should().Be(2);
         }
+
+        /// <summary>
+        /// Each drawing clears the canvas, so History holds just the pig's head and mouth.
+        /// </summary>
+        [Test]
+        public void Should_keep_only_the_last_drawing()
+        {
+            var canvas = new Canvas();
+            var head = new Circle();
+            var mouth = new Rectangle();
+
+            canvas.DrawDog(new Circle(), new Rectangle());
+            canvas.DrawPig(head, mouth);
+
+            canvas.History.Count.Should().Be(2);
+            canvas.History[0].Name.Should().Be("Circle");
+            canvas.History[0].Shape.Should().BeSameAs(head);
+            canvas.History[1].Name.Should().Be("Rectangle");
+            canvas.History[1].Shape.Should().BeSameAs(mouth);
+        }
     }
 }

@@ -34,5 +34,19 @@ namespace Fluent.Demo.Tests
             // Assert.
             names.Count.Should().Be(3);
         }
+
+        /// <summary>
+        /// Acts are recorded in call order, and a new show starts with an empty list.
+        /// </summary>
+        [Test]
+        public void Acts_are_recorded_in_order_and_a_new_show_starts_empty()
+        {
+            Performer circusPerformer = new CircusPerformer();
+
+            circusPerformer.StartShow().ElephantsPlay().MonkeysPlay().TogetherPlay();
+            circusPerformer.CircusPlayer.PlayedItem.Should().Equal("ElephantPlay", "MonkeyPlay", "TogetherPlay");
+
+            circusPerformer.StartShow().PlayedItem.Should().BeEmpty();
+        }
     }
 }
