@@ -28,9 +28,9 @@ namespace Fluent.Demo.Tests
             // Five calls are chained, but the test expects only the three play acts to be
             // recorded; StartShow and EndShow do not add to PlayedItem.
             circusPerformer.PlayedItem.Count.Should().Be(3);
-            circusPerformer.PlayedItem.Contains("MonkeysPlay");
-            circusPerformer.PlayedItem.Contains("ElephantsPlay");
-            circusPerformer.PlayedItem.Contains("TogetherPlay");
+            circusPerformer.PlayedItem.Should().Contain("MonkeyPlay");
+            circusPerformer.PlayedItem.Should().Contain("ElephantPlay");
+            circusPerformer.PlayedItem.Should().Contain("TogetherPlay");
         }
     }
 }
