@@ -17,7 +17,7 @@ namespace Fluent.Demo.CustomerValidator
         {
             // Only a lambda body that names a member gives a name; any other expression yields
             // null.
-            var expression = (@this as LambdaExpression).Body;
+            var expression = @this.Body;
 
             // A value-type member read as object or another type is wrapped in a Convert node,
             // which is unwrapped to reach the member.
@@ -34,7 +34,7 @@ namespace Fluent.Demo.CustomerValidator
         {
             // As in PropertyName, a Convert wrapper is unwrapped; the body must then be a member
             // access.
-            var body = (@this as LambdaExpression).Body;
+            var body = @this.Body;
             if (body.NodeType == ExpressionType.Convert)
                 body = (body as UnaryExpression).Operand;
 
