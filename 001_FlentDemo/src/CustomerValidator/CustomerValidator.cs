@@ -38,8 +38,8 @@ namespace Flent.Demo.CustomerValidator
 			var expression = body as MemberExpression;
 			if (expression.Member as FieldInfo != null)
 			{
-				var property = expression.Member as FieldInfo;
-				return (TProperty)property.GetValue(model);
+				var field = expression.Member as FieldInfo;
+				return (TProperty)field.GetValue(model);
 			}
 
 			if (expression.Member as PropertyInfo != null)
