@@ -69,11 +69,10 @@ namespace Flent.Demo.CustomerValidator
 		/// </summary>
 		public PropertyItem<TValue> Property<TValue>(Expression<Func<TModel, TValue>> propertyExpression)
 		{
-			var result = new PropertyItem<TValue>(
+			return new PropertyItem<TValue>(
 				propertyExpression.PropertyName(),
 				propertyExpression.PropertyValue(_model),
 				_model);
-			return result;
 		}
 	}
 
@@ -81,8 +80,7 @@ namespace Flent.Demo.CustomerValidator
 	{
 		public static Path<TModel> For<TModel>(TModel model)
 		{
-			var result = new Path<TModel>(model);
-			return result;
+			return new Path<TModel>(model);
 		}
 	}
 
@@ -157,10 +155,7 @@ namespace Flent.Demo.CustomerValidator
 			// twice.
 			foreach (var item in _items)
 				if (!_condition(item.Value))
-				{
-					var result = new ValidateResult<TValue>(item.Name, item.Value, item.Model);
-					_result.Add(result);
-				}
+					_result.Add(new ValidateResult<TValue>(item.Name, item.Value, item.Model));
 		}
 
 		public List<ValidateResult<TValue>> Result() => _result;

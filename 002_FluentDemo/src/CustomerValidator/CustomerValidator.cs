@@ -70,11 +70,10 @@ namespace Fluent.Demo.CustomerValidator
         /// </summary>
         public PropertyItem<TValue> Property<TValue>(Expression<Func<TModel, TValue>> propertyExpression)
         {
-            var item = new PropertyItem<TValue>(
+            return new PropertyItem<TValue>(
                 propertyExpression.PropertyName(),
                 propertyExpression.PropertyValue(_model),
                 _model);
-            return item;
         }
     }
 
@@ -82,8 +81,7 @@ namespace Fluent.Demo.CustomerValidator
     {
         public static Path<TModel> For<TModel>(TModel model)
         {
-            var path = new Path<TModel>(model);
-            return path;
+            return new Path<TModel>(model);
         }
     }
     #endregion
@@ -168,10 +166,9 @@ namespace Fluent.Demo.CustomerValidator
                 // Only items failing the condition are recorded, in the order they were mapped.
                 if (!_condition(item.Value))
                 {
-                    var result = new ValidateResult<TValue>(item.Name, item.Value, item.Model);
                     // Results are never cleared, so calling Validate again adds the same failures
                     // again.
-                    _result.Add(result);
+                    _result.Add(new ValidateResult<TValue>(item.Name, item.Value, item.Model));
                 }
             }
         }
